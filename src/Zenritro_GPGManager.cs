@@ -175,20 +175,20 @@ public class Zenritro_GPGManager : MonoBehaviour
         {
             // First matching slot wins. Example: with {3, 7, ...}, level 7 gives index 1 and
             // unlocks allAchievements[1]; 100 marks it complete.
-            int tempvalue = Array.IndexOf(mee.unlockAchievementsInThisLevel, currentLevel);
+            int achievementIndex = Array.IndexOf(mee.unlockAchievementsInThisLevel, currentLevel);
 
-            if (tempvalue != -1)
+            if (achievementIndex != -1)
             {
                 if (Social.localUser.authenticated)
                 {
-                    Social.ReportProgress(allAchievements[tempvalue], 100.0f, (bool success) =>
+                    Social.ReportProgress(allAchievements[achievementIndex], 100.0f, (bool success) =>
                     {
-                        Zenritro_Utils2018.jarToast("Acheivement Unlocked=" + success + " id=" + allAchievements[tempvalue]);
+                        Zenritro_Utils2018.jarToast("Acheivement Unlocked=" + success + " id=" + allAchievements[achievementIndex]);
                     });
                 }
                 else
                 {
-                    Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" + tempvalue);
+                    Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" + achievementIndex);
                 }
             }
         }
