@@ -68,7 +68,7 @@ public class Zenritro_FbManager : MonoBehaviour
     }
 
 
-    public static void LogPurchaseDoneEvent(string productIdd)
+    public static void LogPurchaseDoneEvent(string productId)
     {
         var parameters = new Dictionary<string, object>();
         parameters["level"] = GameConfigs2018.currentLevel;
@@ -76,8 +76,8 @@ public class Zenritro_FbManager : MonoBehaviour
         // Amount must be an integer string, since it is parsed as long before the cast; a missing
         // key counts as 1.
         FB.LogPurchase(
-            (float)long.Parse(PlayerPrefs.GetString(productIdd + "amount", "1")),
-            PlayerPrefs.GetString(productIdd + "currency"),
+            (float)long.Parse(PlayerPrefs.GetString(productId + "amount", "1")),
+            PlayerPrefs.GetString(productId + "currency"),
            parameters
             );
     }

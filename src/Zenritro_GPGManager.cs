@@ -223,19 +223,19 @@ public class Zenritro_GPGManager : MonoBehaviour
         });
     }
 
-    public static void submitScoreToLeaderBoard(int scoree)
+    public static void submitScoreToLeaderBoard(int score)
     {
         if (Social.localUser.authenticated)
         {
             // The callback reports the score regardless of the success flag.
-            Social.ReportScore(scoree, "LEADERBOARD_ID_PLACEHOLDER", (bool success) =>
+            Social.ReportScore(score, "LEADERBOARD_ID_PLACEHOLDER", (bool success) =>
             {
 
-                Zenritro_Utils2018.jarToast("Google Play Leader Score submitted=" + scoree);
+                Zenritro_Utils2018.jarToast("Google Play Leader Score submitted=" + score);
             });
         }
         else
-            Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" + scoree);
+            Zenritro_Utils2018.jarToast("Google Play Not signed in Ach=" + score);
 
     }
 
