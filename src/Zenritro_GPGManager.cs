@@ -27,7 +27,7 @@ public class Zenritro_GPGManager : MonoBehaviour
 
     #region  businessLogic
 
-    static Action<bool> submitScoreaAction = null;
+    static Action<bool> submitScoreAction = null;
 
     static Action<bool> showAchievementAction = null;
     static Action<bool> showLeaderboardAction = null;
